@@ -124,6 +124,16 @@ namespace 電子文書回覧監視ツール
             Hide();
         }
 
+        private void soundcontrol_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            // ×ボタンで閉じても破棄せず、戻ると同じく隠す
+            if (e.CloseReason == CloseReason.UserClosing)
+            {
+                e.Cancel = true;
+                Hide();
+            }
+        }
+
         private void btnテスト_Click(object sender, EventArgs e)
         {
             th = new System.Threading.Thread(method1);
@@ -490,6 +500,7 @@ namespace 電子文書回覧監視ツール
             this.Name = "soundcontrol";
             this.Text = "SoundControl";
             this.Load += new EventHandler(this.soundcontrol_Load);
+            this.FormClosing += new FormClosingEventHandler(this.soundcontrol_FormClosing);
             ((System.ComponentModel.ISupportInitialize)(this.trackBar1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.trackBar2)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.trackBar3)).EndInit();
