@@ -56,23 +56,25 @@ namespace 電子文書回覧監視ツール
 
                 // The cache is overwritten only after the network read has succeeded, so it keeps
                 // the last copy obtained from the network.
-                using (StreamWriter sw = new StreamWriter(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CachedCommonParameter.xml"), false, Encoding.UTF8))
+                bool success = false;
+                int count = 0;
+                // Retries every 700 ms, 3 times at most; the file is opened anew for each try, and a
+                // cache that can't be written leaves the network data in use.
+                do
                 {
-                    bool success = false;
-                    // Retries every 700 ms; the loop ends only when WriteXml succeeds.
-                    do
+                    try
                     {
-                        try
+                        using (StreamWriter sw = new StreamWriter(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CachedCommonParameter.xml"), false, Encoding.UTF8))
                         {
                             dataset1.WriteXml(sw);
-                            success = true;
                         }
-                        catch
-                        {
-                            Thread.Sleep(700);
-                        }
-                    } while (success == false);
-                }
+                        success = true;
+                    }
+                    catch
+                    {
+                        Thread.Sleep(700);
+                    }
+                } while (success == false && ++count < 3);
 
             }
             catch (Exception)
@@ -127,8 +129,10 @@ namespace 電子文書回覧監視ツール
                         sw = new StreamWriter(Path.Combine(folder, "commonparameter.xml"), false, Encoding.UTF8);
                     }
 
-                    dataset1.WriteXml(sw);
-                    sw.Close();
+                    using (sw)
+                    {
+                        dataset1.WriteXml(sw);
+                    }
                     System.Windows.Forms.MessageBox.Show("共通パラメータ(commonparameter.xml)を\r" + folder + "\rへ保存しました");
                 }
                 catch (Exception err)

@@ -82,7 +82,7 @@ namespace 電子文書回覧監視ツール
             // The log is overwritten each time (append is false) and written in Shift_JIS, so only
             // the latest error is kept.
             StreamWriter sw = new StreamWriter(mydesktop + "\\監視ツールエラーログ.txt", false, Encoding.GetEncoding("Shift_JIS"));
-            sw.WriteLine("監視ツール version " + form1.version);
+            sw.WriteLine("監視ツール version " + form1?.version);
             sw.WriteLine("");
             sw.WriteLine(ex.Message);
             sw.WriteLine("");

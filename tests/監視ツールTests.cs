@@ -120,6 +120,16 @@ public class 監視ツールTests
         cached.ReadXml(cache);
         Assert.Equal(2, cached.Tables["利用者"].Rows.Count);
 
+        // キャッシュに書けなくてもネットワークの内容を使う
+        using (new FileStream(cache, FileMode.Open, FileAccess.Read, FileShare.Read))
+        {
+            ds = CommonParameter.read();
+        }
+        Assert.Equal(network, CommonParameter.folder);
+        Assert.Equal(2, ds.Tables["利用者"].Rows.Count);
+        // Mono は開けなかったファイルも空にするので戻す
+        cached.WriteXml(cache);
+
         File.Delete(Path.Combine(network, "commonparameter.xml"));
         ds = CommonParameter.read();
         Assert.Equal("共通パラメータ入手先：ローカルキャッシュ", CommonParameter.message);
