@@ -16,7 +16,7 @@ namespace 電子文書回覧監視ツール
     {
         private static Folder folder;
         private static soundcontrol instance;
-        private static System.Threading.ThreadStart method1;
+        private static System.Threading.ThreadStart beepStart;
         private static Label[] lbls;
         private static TrackBar[] bars;
         private static System.Threading.Thread th;
@@ -54,11 +54,11 @@ namespace 電子文書回覧監視ツール
             InitializeComponent();
             instance = this;
             soundcontrol.folder = folder;
-            method1 = new System.Threading.ThreadStart(thread1);
-            int0();
+            beepStart = new System.Threading.ThreadStart(playBeeps);
+            init();
         }
 
-        void int0()
+        void init()
         {
             // The index order is fixed. Slots 0-2 are pitches in hertz (37-1500) and slots 3-5 are
             // lengths in ms (1-500). Beep i pairs slot i with slot i+3.
@@ -82,7 +82,7 @@ namespace 電子文書回覧監視ツール
 
         public static DataTable getSaveTable()
         {
-            // The name matches the key int0 loads, and the unnamed columns become Column1 to
+            // The name matches the key init loads, and the unnamed columns become Column1 to
             // Column6.
             DataTable tb = new DataTable("beepSounds");
             for (int i = 0; i < lbls.Length; i++) {
@@ -98,7 +98,7 @@ namespace 電子文書回覧監視ツール
         /// </summary>
         public static void beep()
         {
-            th = new System.Threading.Thread(method1);
+            th = new System.Threading.Thread(beepStart);
             th.Start();
         }
 
@@ -136,11 +136,11 @@ namespace 電子文書回覧監視ツール
 
         private void btnテスト_Click(object sender, EventArgs e)
         {
-            th = new System.Threading.Thread(method1);
+            th = new System.Threading.Thread(beepStart);
             th.Start();
         }
 
-        private static void thread1()
+        private static void playBeeps()
         {
             Console.Beep(int.Parse(lbls[0].Text.ToString()), int.Parse(lbls[3].Text.ToString()));
             Console.Beep(int.Parse(lbls[1].Text.ToString()), int.Parse(lbls[4].Text.ToString()));
