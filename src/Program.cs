@@ -49,9 +49,8 @@ namespace 電子文書回覧監視ツール
         /// </summary>
         public static void threadException(object sender, System.Threading.ThreadExceptionEventArgs e)
         {
-            Exception ex = e.Exception;
             //例外処理
-            エラー処理(ex);
+            エラー処理(e.Exception);
             // Without this call the UI thread would keep running after a handled ThreadException,
             // so the tool is closed after logging.
             Application.Exit();
@@ -62,9 +61,8 @@ namespace 電子文書回覧監視ツール
         /// </summary>
         public static void unhandledException(Object sendr, UnhandledExceptionEventArgs e)
         {
-            Exception ex = e.ExceptionObject as Exception;
             //例外処理
-            エラー処理(ex);
+            エラー処理(e.ExceptionObject as Exception);
         }
 
         /// <summary>

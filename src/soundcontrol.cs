@@ -142,9 +142,9 @@ namespace 電子文書回覧監視ツール
 
         private static void playBeeps()
         {
-            Console.Beep(int.Parse(lbls[0].Text.ToString()), int.Parse(lbls[3].Text.ToString()));
-            Console.Beep(int.Parse(lbls[1].Text.ToString()), int.Parse(lbls[4].Text.ToString()));
-            Console.Beep(int.Parse(lbls[2].Text.ToString()), int.Parse(lbls[5].Text.ToString()));
+            Console.Beep(int.Parse(lbls[0].Text), int.Parse(lbls[3].Text));
+            Console.Beep(int.Parse(lbls[1].Text), int.Parse(lbls[4].Text));
+            Console.Beep(int.Parse(lbls[2].Text), int.Parse(lbls[5].Text));
 
         }
 
