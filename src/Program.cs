@@ -59,14 +59,14 @@ namespace 電子文書回覧監視ツール
         /// <summary>
         /// エラーがスローされたときの処理 その３
         /// </summary>
-        public static void unhandledException(Object sendr, UnhandledExceptionEventArgs e)
+        public static void unhandledException(Object sender, UnhandledExceptionEventArgs e)
         {
             //例外処理
             エラー処理(e.ExceptionObject as Exception);
         }
 
         /// <summary>
-        /// Probramを強制終了するためのエラー処理
+        /// Programを強制終了するためのエラー処理
         /// </summary>
         /// <param name="ex"></param>
         static void エラー処理(Exception ex)
